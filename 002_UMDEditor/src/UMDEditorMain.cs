@@ -10,6 +10,7 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Drawing;
 using System.Text.RegularExpressions;
+using umdlib;
 
 namespace UMDEditor
 {

@@ -4,6 +4,7 @@ using System.Windows;
 using System.IO;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
+using umdlib;
 
 namespace UMD编辑器
 {

@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 using System.Runtime.InteropServices;
 using Sunisoft.IrisSkin;
 using Microsoft.Win32;
+using umdlib;
 
 namespace UMD编辑器
 {
@@ -375,7 +376,7 @@ namespace UMD编辑器
                 else
                 {
                     // Plain mode uses a culture-aware, case-insensitive search. Each hit is
-                    // spliced in place and the search resumes one character past it. Example:
+                    // spliced in place and the search resumes after the inserted text. Example:
                     // "abcabc", find "b", replace "X" gives "aXcabc", then "aXcaXc", count 2.
                     int startIndex = 0;
                     while (startIndex > -1)
@@ -388,7 +389,7 @@ namespace UMD编辑器
                                 chapter.Content.Substring(0, startIndex),
                                 replaceText,
                                 chapter.Content.Substring(startIndex + findText.Length));
-                            startIndex ++;
+                            startIndex += replaceText.Length;
                         }
                     }
                 }
@@ -1018,15 +1019,14 @@ namespace UMD编辑器
         }
 
         /// <summary>
-        /// Writes each chapter as its title, a line break and its content, with no separator after
-        /// the content.
+        /// Writes each chapter as its title, a line break, its content and a line break.
         /// </summary>
         protected void ExportUmdChaptersToTxtFile(IList<Chapter> chapters, string exportPath)
         {
             var conentSB = new System.Text.StringBuilder();
             foreach (var chapter in chapters)
             {
-                conentSB.Append(chapter.Title).Append(Environment.NewLine).Append(chapter.Content);
+                conentSB.Append(chapter.Title).Append(Environment.NewLine).Append(chapter.Content).Append(Environment.NewLine);
             }
             
             StreamWriter sw = new StreamWriter(exportPath);
