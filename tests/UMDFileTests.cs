@@ -11,9 +11,7 @@ namespace Tests
     {
         private static string TempPath(string name)
         {
-            string folder = Path.Combine(Path.GetTempPath(), "umdtests", Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            return Path.Combine(folder, name);
+            return Path.Combine(TestFiles.NewFolder(), name);
         }
 
         [Fact]
