@@ -1296,6 +1296,7 @@ namespace UMDEditor
                     string txtContent = Utility.GetTxtContent(openFileDialogTxt.FileName);
                     // The file text is added after a newline at the end of the editor.
                     this.richTextBoxContent.AppendText("\n" + txtContent);
+                    this.richTextBoxContent.Modified = true;
                 }
             }
             catch (Exception err)
@@ -1427,6 +1428,8 @@ namespace UMDEditor
                                         e.Effect = DragDropEffects.None;
                                         return;
                                     } 
+                                    this.richTextBoxContent.EnableAutoDragDrop = true;
+                                    return;
                                 }
                                 else if (result == DialogResult.Cancel)
                                 {
