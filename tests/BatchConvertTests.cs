@@ -55,7 +55,7 @@ namespace Tests
         public void CombinedTxtFilesBecomeChaptersInNaturalOrder(string editor)
         {
             string folder = TestFiles.NewFolder();
-            string save = TestFiles.NewFolder();
+            string save = Path.Combine(TestFiles.NewFolder(), "新");
             foreach (string name in new[] { "10", "2", "1" })
             {
                 TestFiles.Txt(folder, name, "第" + name + "章");
@@ -66,6 +66,28 @@ namespace Tests
             Assert.Equal("合集", book.Title);
             Assert.Equal(new List<string> { "1", "2", "10" }, book.Chapters.ChapterTitles);
             Assert.Equal("第10章", book.Chapters[2].Content);
+
+            // A second merge keeps the first book and takes the next free name.
+            File.Delete(Path.Combine(folder, "10.txt"));
+            Convert(editor, folder, SearchOption.TopDirectoryOnly, true, save, Encoding.UTF8, true, "合集");
+            Assert.Equal(3, TestFiles.Read(Path.Combine(save, "合集.umd")).Chapters.Count);
+            Assert.Equal(2, TestFiles.Read(Path.Combine(save, "合集 (1).umd")).Chapters.Count);
+        }
+
+        [Theory]
+        [InlineData("001")]
+        [InlineData("002")]
+        public void CombinedFileWithoutASaveFolderGoesToTheSourceFolder(string editor)
+        {
+            string txtFolder = TestFiles.NewFolder();
+            string umdFolder = TestFiles.NewFolder();
+            TestFiles.Txt(txtFolder, "1", "一");
+            TestFiles.Book(umdFolder, "b", "二", "2");
+
+            Assert.Equal(1, Convert(editor, txtFolder, SearchOption.TopDirectoryOnly, true, null, Encoding.UTF8, true, "合集"));
+            Assert.Equal("一", TestFiles.Read(Path.Combine(txtFolder, "合集.umd")).Chapters[0].Content);
+            Assert.Equal(1, Convert(editor, umdFolder, SearchOption.TopDirectoryOnly, false, "", Encoding.UTF8, true, "全"));
+            Assert.Equal("二\n2\n", File.ReadAllText(Path.Combine(umdFolder, "全.txt")));
         }
 
         [Theory]

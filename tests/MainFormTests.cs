@@ -1,8 +1,11 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Tests
@@ -26,8 +29,9 @@ namespace Tests
         {
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Form form = editor == "001" ? (Form)new UMDEditorMain001(path) : new UMDEditor.UMDEditorMain(path);
+            // The title names the book once it is read; UMDEditor reads it in the background.
             Stopwatch watch = Stopwatch.StartNew();
-            while (List(form).Items.Count == 0 && watch.ElapsedMilliseconds < 10000)
+            while (!form.Text.StartsWith(Path.GetFileNameWithoutExtension(path) + " - ") && watch.ElapsedMilliseconds < 10000)
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
@@ -74,6 +78,51 @@ namespace Tests
             dynamic form = Open(editor, TestFiles.Book(TestFiles.NewFolder(), "书", "一", "甲", "二", "乙"));
             form.SaveBatchEditChapterNames(new System.Collections.Generic.List<string> { "第一章", "第二章" }, true);
             Assert.Equal("第二章", List(form).Items[1].Text);
+        }
+
+        [Fact]
+        public void BookWithoutChaptersOpensWithTheEditorDisabled()
+        {
+            Form form = Open("002", TestFiles.Book(TestFiles.NewFolder(), "空书"));
+            Assert.StartsWith("空书 - ", form.Text);
+            Assert.Empty(List(form).Items);
+            Assert.False(Editor(form).Enabled);
+        }
+
+        [Fact]
+        public void FilesDraggedOverTheChapterListOfUMD编辑器ChangeNothing()
+        {
+            Form form = Open("001", TestFiles.Book(TestFiles.NewFolder(), "书", "一", "甲", "二", "乙"));
+            form.Show();
+            ListView list = List(form);
+            Point point = list.PointToScreen(new Point(list.Items[1].Bounds.X + 2, list.Items[1].Bounds.Y + 2));
+            DataObject files = new DataObject(DataFormats.FileDrop, new[] { TestFiles.Txt(TestFiles.NewFolder(), "新", "内容") });
+            DragEventArgs args = new DragEventArgs(files, 0, point.X, point.Y, DragDropEffects.All, DragDropEffects.Move);
+            foreach (string raise in new[] { "OnDragOver", "OnDragDrop" })
+            {
+                typeof(Control).GetMethod(raise, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { args });
+            }
+            Assert.Equal(new[] { "一", "二" }, new[] { list.Items[0].Text, list.Items[1].Text });
+            form.Hide();
+        }
+
+        [Fact]
+        public void UMD编辑器RegistersUmdFilesWithQuotedPaths()
+        {
+            string expected = "\"" + Application.ExecutablePath + "\" \"%1\"";
+            // Without the ProgID key the window registers .umd from scratch when it starts.
+            Registry.ClassesRoot.DeleteSubKeyTree("UMD编辑器ByElvetia", false);
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            new UMD编辑器.UMDEditorMain();
+            Stopwatch watch = Stopwatch.StartNew();
+            object command = null;
+            while (!expected.Equals(command) && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+                command = Registry.GetValue(@"HKEY_CLASSES_ROOT\UMD编辑器ByElvetia\shell\open\command", "", null);
+            }
+            Assert.Equal(expected, command);
         }
 
         [Fact]

@@ -92,25 +92,26 @@ namespace UMDEditor
                     }
                 }
 
-                // The UMD branch does not create the folder, add a separator or avoid existing
-                // names the way the TXT branch does, and it uses savePath even when it is empty.
+                // An empty savePath saves the merged file in the source folder. Path.Combine is
+                // not used here, so the trailing backslash is added by hand before the file name
+                // is appended.
+                string spath = isSaveToOrigin ? sourcePath : savePath;
+                spath = spath.EndsWith("\\") ? spath : spath + '\\';
+                if (!Directory.Exists(spath))
+                    Directory.CreateDirectory(spath);
+                string ext = format == ConvertFormat.TXT2UMD ? "umd" : "txt";
+                string newpath = string.Format("{0}{1}.{2}", spath, fn, ext);
+                int fileCount = 0;
+                // An existing merged file is never overwritten; the name gets a numbered suffix
+                // instead. If "Book.txt" and "Book (1).txt" exist, the output becomes
+                // "Book (2).txt".
+                while (File.Exists(newpath))
+                    newpath = string.Format("{0}{1} ({2}).{3}", spath, fn, ++fileCount, ext);
+
                 if (format == ConvertFormat.TXT2UMD)
-                    combineUmd.Save(@"" + savePath + "\\" + fn + ".umd", true);
+                    combineUmd.Save(newpath, true);
                 else
                 {
-                    // Path.Combine is not used here, so the trailing backslash is added by hand
-                    // before the file name is appended.
-                    string spath = savePath.EndsWith("\\") ? savePath : savePath + '\\';
-                    if (!Directory.Exists(spath))
-                        Directory.CreateDirectory(spath);
-                    string newpath = string.Format("{0}{1}.txt", spath, fn);
-                    int fileCount = 0;
-                    // An existing merged file is never overwritten; the name gets a numbered
-                    // suffix instead. If "Book.txt" and "Book (1).txt" exist, the output becomes
-                    // "Book (2).txt".
-                    while (File.Exists(newpath))
-                        newpath = string.Format("{0}{1} ({2}).txt", spath, fn, ++fileCount);
-
                     using (StreamWriter sw = new StreamWriter(newpath, false, encoding))
                     {
                         sw.Write(combineTxt);

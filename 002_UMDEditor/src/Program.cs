@@ -9,7 +9,7 @@ namespace UMDEditor {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            string url = "http://updates.example/downloads/UmdEditorUpdate.xml";
+            string url = "https://updates.example/downloads/UmdEditorUpdate.xml";
 
             if (!String.IsNullOrEmpty(url)) {
                 Updater updater = Updater.Instance;

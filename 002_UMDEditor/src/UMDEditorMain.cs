@@ -202,9 +202,18 @@ namespace UMDEditor
                 item.Tag = c;
                 this.listViewChapters.Items.Add(item);
             }
-            this.listViewChapters.Items[0].Selected = true;
-            this._currentChapter = listViewChapters.Items[0].Tag as Chapter;
-            this.richTextBoxContent.Text = this._currentChapter.Content;
+            if (this.listViewChapters.Items.Count == 0)
+            {
+                // A book without chapters leaves the editor disabled until a chapter is added.
+                this._currentChapter = null;
+                this.richTextBoxContent.Enabled = false;
+            }
+            else
+            {
+                this.listViewChapters.Items[0].Selected = true;
+                this._currentChapter = listViewChapters.Items[0].Tag as Chapter;
+                this.richTextBoxContent.Text = this._currentChapter.Content;
+            }
             this.Text = _fileName + " - " + InitFormTitle;
             // The book now matches the file on disk.
             this.IsModified = false;
@@ -252,8 +261,9 @@ namespace UMDEditor
         public void ReplaceAllForUmdChapters(string findText, string replaceText, bool isRegexMode)
         {
             // Typed text not yet flushed is written into the current chapter first, so the
-            // background replace sees it.
+            // background replace sees it. The editor is read-only until the replace completes.
             EnsureCurrentChapterSaved();
+            this.richTextBoxContent.ReadOnly = true;
             List<object> args = new List<object>() { findText, replaceText, isRegexMode };
             BackgroundWorker bw = new BackgroundWorker();
             bw.DoWork += new DoWorkEventHandler(BeginReplaceAll);
@@ -325,6 +335,7 @@ namespace UMDEditor
         {
             // The editor is reloaded even when the worker failed, because chapters handled before
             // the error were already changed.
+            this.richTextBoxContent.ReadOnly = false;
             if (_currentChapter != null)
             {
                 this.richTextBoxContent.Text = _currentChapter.Content;
@@ -1155,6 +1166,7 @@ namespace UMDEditor
         {
             AboutBox about = new AboutBox();
             about.ShowDialog();
+            about.Dispose();
         }
 
         /// <summary>
@@ -1206,7 +1218,7 @@ namespace UMDEditor
                     // open. InitSkin turns it back on from the saved setting when that form
                     // closes.
                     bool is64Bit = Utility.Is64BitOperatingSystem();
-                    skinEngine1.Active = !is64Bit;
+                    skinEngine1.Active = skinEngine1.Active && !is64Bit;
                     batchForm = new BatchConvertForm();
                     if (is64Bit)
                     {
@@ -1850,6 +1862,8 @@ namespace UMDEditor
 
         private void listViewChapters_DragDrop(object sender, DragEventArgs e)
         {
+            // The drop ends the drag, so the list stops scrolling.
+            tmrLVScroll.Enabled = false;
             //获取当前项
             Point p = new Point(e.X, e.Y);
             Point p1 = listViewChapters.PointToClient(p);

@@ -116,28 +116,31 @@ namespace UMD编辑器
                     }
                 }
 
+                //文件存放路径（只有路径，没有文件名），为空时保存到源文件夹
+                string path = isSame ? sourcePath : savePath;
+                path = path.EndsWith("\\") ? path : path + '\\';
+                if (!System.IO.Directory.Exists(path))
+                {
+                    System.IO.Directory.CreateDirectory(path);
+                }
+                //文件路径（包括文件名）
+                string ext = format == ConvertFormat.From_Txt_To_UMD ? "umd" : "txt";
+                string filePath = string.Format("{0}{1}.{2}", path, fileName, ext);
+                //文件重复性检查
+                int m = 0;
+                // Keeps existing files: "name.txt", then "name (1).txt", "name (2).txt" and so on
+                // until a free name is found.
+                while (System.IO.File.Exists(filePath))
+                {
+                    filePath = string.Format("{0}{1} ({2}).{3}", path, fileName, ++m, ext);
+                }
+
                 if (format == ConvertFormat.From_Txt_To_UMD)
                 {
-                    umd.Save(savePath + "\\" + fileName + ".umd", true);
+                    umd.Save(filePath, true);
                 }
                 else
                 {
-                    //文件存放路径（只有路径，没有文件名）
-                    string path = savePath.EndsWith("\\") ? savePath : savePath + '\\';
-                    if (!System.IO.Directory.Exists(path))
-                    {
-                        System.IO.Directory.CreateDirectory(path);
-                    }
-                    //文件路径（包括文件名）
-                    string filePath = string.Format("{0}{1}.txt", path, fileName);
-                    //文件重复性检查
-                    int m = 0;
-                    // Keeps existing text files: "name.txt", then "name (1).txt", "name (2).txt"
-                    // and so on until a free name is found.
-                    while (System.IO.File.Exists(filePath))
-                    {
-                        filePath = string.Format("{0}{1} ({2}).txt", path, fileName, ++m);
-                    }
                     using (StreamWriter sw = new StreamWriter(filePath, false, encoding))
                     {
                         sw.Write(sb);

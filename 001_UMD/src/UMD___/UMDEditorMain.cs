@@ -220,8 +220,8 @@ namespace UMD编辑器
         /// </summary>
         private void ReadFile()
         {
-            // Read failures, including a file with no chapters where Items[0] throws, are shown in
-            // a message box after the list and editor have already been cleared.
+            // Read failures are shown in a message box after the list and editor have already been
+            // cleared.
             try
             {
                 //清空数据
@@ -236,11 +236,20 @@ namespace UMD编辑器
                     item.Tag = chapter;
                     listViewChapters.Items.Add(item);
                 }
-                // Selecting the first item also raises SelectedIndexChanged; the editor and
-                // current chapter are then set directly from that item.
-                listViewChapters.Items[0].Selected = true;
-                _currentChapter = listViewChapters.Items[0].Tag as Chapter;   //设置当前章
-                richTextBoxContent.Text = _currentChapter.Content;
+                if (listViewChapters.Items.Count == 0)
+                {
+                    // A book without chapters leaves the editor disabled until a chapter is added.
+                    _currentChapter = null;
+                    richTextBoxContent.Enabled = false;
+                }
+                else
+                {
+                    // Selecting the first item also raises SelectedIndexChanged; the editor and
+                    // current chapter are then set directly from that item.
+                    listViewChapters.Items[0].Selected = true;
+                    _currentChapter = listViewChapters.Items[0].Tag as Chapter;   //设置当前章
+                    richTextBoxContent.Text = _currentChapter.Content;
+                }
                 Text = _fileName + " - " + InitFormTitle;
                 // Freshly loaded content starts unmodified.
                 IsModified = false;
@@ -265,11 +274,16 @@ namespace UMD编辑器
                 {
                     try
                     {
-                        SaveFile();
+                        // A cancelled or failed save keeps the document.
+                        if (!SaveFile())
+                        {
+                            return;
+                        }
                     }
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message);
+                        return;
                     }
                 }
                 else if (result == DialogResult.Cancel)
@@ -821,11 +835,16 @@ namespace UMD编辑器
                 {
                     try
                     {
-                        SaveFile();
+                        // A cancelled or failed save keeps the document.
+                        if (!SaveFile())
+                        {
+                            return;
+                        }
                     }
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message);
+                        return;
                     }
                 }
                 else if (result == DialogResult.Cancel)
@@ -923,12 +942,14 @@ namespace UMD编辑器
                 {
                     try
                     {
-                        // If the user cancels the save dialog, the window stays open.
+                        // If the user cancels the save dialog or the save fails, the window stays
+                        // open.
                         e.Cancel = !SaveFile();
                     }
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message);
+                        e.Cancel = true;
                     }
                 }
                 else if (result == DialogResult.Cancel)
@@ -1029,12 +1050,13 @@ namespace UMD编辑器
                 conentSB.Append(chapter.Title).Append(Environment.NewLine).Append(chapter.Content).Append(Environment.NewLine);
             }
             
-            StreamWriter sw = new StreamWriter(exportPath);
-            // Chapter text holds bare "\n" line breaks (see GetTxtContent); they are widened to
-            // Environment.NewLine on the way out.
-            sw.Write(conentSB.Replace("\n", Environment.NewLine));
-            sw.Flush();
-            sw.Close();
+            using (StreamWriter sw = new StreamWriter(exportPath))
+            {
+                // Chapter text holds bare "\n" line breaks (see GetTxtContent); they are widened to
+                // Environment.NewLine on the way out.
+                sw.Write(conentSB.Replace("\n", Environment.NewLine));
+                sw.Flush();
+            }
         }
 
         /// <summary>
@@ -1388,8 +1410,9 @@ namespace UMD编辑器
             key = key.CreateSubKey("shell");
             key = key.CreateSubKey("open");
             key = key.CreateSubKey("command");
-            // The shell replaces "%1" with the path of the file being opened.
-            key.SetValue("", mainPath + " %1");
+            // The shell replaces "%1" with the path of the file being opened. Both paths are quoted
+            // so that paths with spaces stay one argument.
+            key.SetValue("", "\"" + mainPath + "\" \"%1\"");
 
             key = Registry.ClassesRoot.OpenSubKey(KEYNAME, true);
             key = key.CreateSubKey("DefaultIcon");
@@ -1461,10 +1484,10 @@ namespace UMD编辑器
             if (umdkey != null && umdEditorKey != null)
             {
                 RegistryKey subKey = umdEditorKey.OpenSubKey("shell", true).OpenSubKey("open", true).OpenSubKey("command", true);
-                // Compared with exactly "<exe path> %1", the form LinkWithExtension writes.
-                if (subKey.GetValue("").ToString() != Application.ExecutablePath + " %1")
+                // Compared with exactly "\"<exe path>\" \"%1\"", the form LinkWithExtension writes.
+                if (subKey.GetValue("").ToString() != "\"" + Application.ExecutablePath + "\" \"%1\"")
                 {
-                    subKey.SetValue("", Application.ExecutablePath + " %1");
+                    subKey.SetValue("", "\"" + Application.ExecutablePath + "\" \"%1\"");
                     hasChanged = true;
                 }
 
@@ -1762,8 +1785,9 @@ namespace UMD编辑器
             }
             if (DesItem != null)
             {
-                // Dragged items are never used as the highlight, so they stay selected.
-                if (!SourceItems.Contains(DesItem))
+                // Dragged items are never used as the highlight, so they stay selected. A file
+                // dragged from outside carries no items and highlights nothing.
+                if (SourceItems != null && !SourceItems.Contains(DesItem))
                 {
                     DesItem.Selected = true;
                     s_item = DesItem;
@@ -1781,8 +1805,10 @@ namespace UMD编辑器
             Point p = new Point(e.X, e.Y);
             Point CP = listViewChapters.PointToClient(p);  //获取重点位置
             ListViewItem DesItem = listViewChapters.GetItemAt(CP.X, CP.Y);  //获取重点项
-            // A drop on empty space changes nothing.
-            if (DesItem == null)
+            // The drop ends the drag, so the list stops scrolling.
+            tmrLVScroll.Enabled = false;
+            // A drop on empty space, or of files from outside, changes nothing.
+            if (DesItem == null || SourceItems == null)
             {
                 return;
             }
