@@ -979,6 +979,7 @@ namespace UMD编辑器
         {
             var about = new AboutBox();
             about.ShowDialog();
+            about.Dispose();
         }
 
         private void toolStripButtonBatch_Click(object sender, EventArgs e)
