@@ -1486,9 +1486,10 @@ namespace UMD编辑器
             {
                 RegistryKey subKey = umdEditorKey.OpenSubKey("shell", true).OpenSubKey("open", true).OpenSubKey("command", true);
                 // Compared with exactly "\"<exe path>\" \"%1\"", the form LinkWithExtension writes.
-                if (subKey.GetValue("").ToString() != "\"" + Application.ExecutablePath + "\" \"%1\"")
+                string command = "\"" + Application.ExecutablePath + "\" \"%1\"";
+                if (subKey.GetValue("").ToString() != command)
                 {
-                    subKey.SetValue("", "\"" + Application.ExecutablePath + "\" \"%1\"");
+                    subKey.SetValue("", command);
                     hasChanged = true;
                 }
 
