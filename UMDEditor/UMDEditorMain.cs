@@ -1185,8 +1185,8 @@ namespace UMDEditor
             bw.DoWork += (s, e) =>
             {
                 // This runs on a worker thread. Full registration happens only when the .umd or
-                // KEYNAME key is missing, since checkIsRegisted repairs an existing one in place.
-                if (!checkIsRegisted())
+                // KEYNAME key is missing, since CheckIsRegistered repairs an existing one in place.
+                if (!CheckIsRegistered())
                 {
                     LinkWithExtension();
                 }
@@ -1524,11 +1524,11 @@ namespace UMDEditor
             SHChangeNotify(SHCNE_ASSOCCHANGED, SHCNF_FLUSH, IntPtr.Zero, IntPtr.Zero); //刷新注册表
         }
 
-        private bool checkIsRegisted()
+        private bool CheckIsRegistered()
         {
             RegistryKey fKey = Registry.ClassesRoot.OpenSubKey(".umd");
             RegistryKey cKey = Registry.ClassesRoot.OpenSubKey(KEYNAME);
-            bool flag = false; //自动更新设置项
+            bool hasChanged = false; //自动更新设置项
             // Both keys existing counts as registered, even when the command or icon is repaired
             // below.
             if (fKey != null && cKey != null)
@@ -1539,7 +1539,7 @@ namespace UMDEditor
                 if (keyChild.GetValue("").ToString() != strShell)
                 {
                     keyChild.SetValue("", strShell);
-                    flag = true;
+                    hasChanged = true;
                 }
 
                 keyChild = cKey.OpenSubKey("DefaultIcon", true);
@@ -1547,16 +1547,16 @@ namespace UMDEditor
                 {
                     keyChild = Registry.ClassesRoot.OpenSubKey(KEYNAME, true).CreateSubKey("DefaultIcon");
                     keyChild.SetValue("", Application.ExecutablePath);
-                    flag = true;
+                    hasChanged = true;
                 }
                 else if (keyChild.GetValue("").ToString() != Application.ExecutablePath)
                 {
                     keyChild.SetValue("", Application.ExecutablePath);
-                    flag = true;
+                    hasChanged = true;
                 }
 
                 // The shell is notified only when something was rewritten.
-                if (flag)
+                if (hasChanged)
                 {
                     SHChangeNotify(SHCNE_ASSOCCHANGED, SHCNF_FLUSH, IntPtr.Zero, IntPtr.Zero); //刷新注册表
                 }
@@ -1748,10 +1748,10 @@ namespace UMDEditor
         private void contextMenuContent_Opening(object sender, CancelEventArgs e)
         {
             // Copy, cut and delete need a selection.
-            bool flag = (contextMenuContent.SourceControl as RichTextBox).SelectionLength > 0;
-            this.复制ToolStripMenuItem.Enabled = flag;
-            this.剪切ToolStripMenuItem.Enabled = flag;
-            this.删除ToolStripMenuItem.Enabled = flag;
+            bool hasSelection = (contextMenuContent.SourceControl as RichTextBox).SelectionLength > 0;
+            this.复制ToolStripMenuItem.Enabled = hasSelection;
+            this.剪切ToolStripMenuItem.Enabled = hasSelection;
+            this.删除ToolStripMenuItem.Enabled = hasSelection;
             this.撤销ToolStripMenuItem.Enabled = (contextMenuContent.SourceControl as RichTextBox).CanUndo;
 
             bool nextEnabled = false;

@@ -1449,7 +1449,7 @@ namespace UMD编辑器
 
             bw.DoWork += (s, e) =>
             {
-                if (!checkIsRegisted())
+                if (!CheckIsRegistered())
                 {
                     LinkWithExtension();
                 }
@@ -1476,7 +1476,7 @@ namespace UMD编辑器
         /// current executable path if they differ. False means LinkWithExtension must register from
         /// scratch.
         /// </summary>
-        private bool checkIsRegisted()
+        private bool CheckIsRegistered()
         {
             RegistryKey umdkey = Registry.ClassesRoot.OpenSubKey(".umd");
             RegistryKey umdEditorKey = Registry.ClassesRoot.OpenSubKey(KEYNAME);
