@@ -1806,7 +1806,7 @@ namespace UMDEditor
           IntPtr wParam,
           IntPtr lParam);
 
-        private ListViewItem s_item = null;
+        private ListViewItem _dropTargetItem = null;
         private void listViewChapters_DragOver(object sender, DragEventArgs e)
         {
             // This is null for a file drag from outside, since only listViewChapters_ItemDrag puts
@@ -1836,11 +1836,11 @@ namespace UMDEditor
             p = new Point(e.X, e.Y);
             p1 = listViewChapters.PointToClient(p);
             ListViewItem item = this.listViewChapters.GetItemAt(p1.X, p1.Y);
-            // s_item is the item highlighted on the previous DragOver. Its highlight is dropped
-            // once the pointer leaves it.
-            if (s_item != null && s_item != item)
+            // _dropTargetItem is the item highlighted on the previous DragOver. Its highlight is
+            // dropped once the pointer leaves it.
+            if (_dropTargetItem != null && _dropTargetItem != item)
             {
-                s_item.Selected = false;
+                _dropTargetItem.Selected = false;
             }
 
             if (item != null)
@@ -1855,7 +1855,7 @@ namespace UMDEditor
                         this.SetAllChaptersNotSelected();
                     }
                     item.Selected = true;
-                    s_item = item;
+                    _dropTargetItem = item;
                 }
             }
         }
@@ -1983,7 +1983,7 @@ namespace UMDEditor
             }
 
             // The drag highlight is forgotten once the drop has been handled.
-            s_item = null;
+            _dropTargetItem = null;
         }
         private void tmrLVScroll_Tick(object sender, EventArgs e)
         {

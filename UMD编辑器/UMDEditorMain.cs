@@ -72,7 +72,7 @@ namespace UMD编辑器
         /// Item last highlighted as the drop target during a chapter drag; it is deselected again
         /// when the pointer moves to another item.
         /// </summary>
-        private ListViewItem s_item;  //拖放项
+        private ListViewItem _dropTargetItem;  //拖放项
 
         #endregion
 
@@ -1778,11 +1778,11 @@ namespace UMD编辑器
             CP = listViewChapters.PointToClient(p);
             ListViewItem DesItem = listViewChapters.GetItemAt(CP.X, CP.Y);
             // The previously highlighted item is deselected once the pointer leaves it.
-            if (s_item != null)
+            if (_dropTargetItem != null)
             {
-                if (s_item != DesItem)
+                if (_dropTargetItem != DesItem)
                 {
-                    s_item.Selected = false;
+                    _dropTargetItem.Selected = false;
                 }
             }
             if (DesItem != null)
@@ -1792,7 +1792,7 @@ namespace UMD编辑器
                 if (SourceItems != null && !SourceItems.Contains(DesItem))
                 {
                     DesItem.Selected = true;
-                    s_item = DesItem;
+                    _dropTargetItem = DesItem;
                 }
             }
         }
