@@ -1110,8 +1110,8 @@ namespace UMDEditor
                     MessageBox.Show("温馨提示：请确认有文件内容再使用保存功能！");
                     return;
                 }
-                SaveCompleteProcessDelegate saveCompletePorcess = () => MessageBox.Show("已保存完毕！");
-                SaveFile(saveCompletePorcess);
+                SaveCompleteProcessDelegate saveCompleteProcess = () => MessageBox.Show("已保存完毕！");
+                SaveFile(saveCompleteProcess);
             }
             catch (Exception err)
             {
@@ -1147,8 +1147,8 @@ namespace UMDEditor
                         // the second pass closes without asking. If the save fails, the form stays
                         // open.
                         e.Cancel = true;
-                        SaveCompleteProcessDelegate saveCompletePorcess = () => Application.Exit();
-                        SaveFile(saveCompletePorcess);
+                        SaveCompleteProcessDelegate saveCompleteProcess = () => Application.Exit();
+                        SaveFile(saveCompleteProcess);
                     }
                     catch (Exception er)
                     {
@@ -1416,8 +1416,8 @@ namespace UMDEditor
                     string filePath = ((System.Array)e.Data.GetData(DataFormats.FileDrop)).GetValue(0).ToString();
                     if (File.Exists(filePath))
                     {
-                        string extention = Path.GetExtension(filePath).ToLower();
-                        if (extention == ".txt")
+                        string extension = Path.GetExtension(filePath).ToLower();
+                        if (extension == ".txt")
                         {
                             if (DialogResult.Yes == MessageBox.Show("你确认要把该文件生成为umd格式的文件吗？", "UMD编辑器提示您", System.Windows.Forms.MessageBoxButtons.YesNo))
                             {
@@ -1427,7 +1427,7 @@ namespace UMDEditor
                                 }
                             }
                         }
-                        else if (extention == ".umd")
+                        else if (extension == ".umd")
                         {
                             if (this.IsModified || (this.richTextBoxContent.Modified && this.listViewChapters.Items.Count > 0))
                             {

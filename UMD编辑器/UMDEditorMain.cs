@@ -1045,17 +1045,17 @@ namespace UMD编辑器
         /// </summary>
         protected void ExportUmdChaptersToTxtFile(IList<Chapter> chapters, string exportPath)
         {
-            var conentSB = new System.Text.StringBuilder();
+            var contentSB = new System.Text.StringBuilder();
             foreach (var chapter in chapters)
             {
-                conentSB.Append(chapter.Title).Append(Environment.NewLine).Append(chapter.Content).Append(Environment.NewLine);
+                contentSB.Append(chapter.Title).Append(Environment.NewLine).Append(chapter.Content).Append(Environment.NewLine);
             }
             
             using (StreamWriter sw = new StreamWriter(exportPath))
             {
                 // Chapter text holds bare "\n" line breaks (see GetTxtContent); they are widened to
                 // Environment.NewLine on the way out.
-                sw.Write(conentSB.Replace("\n", Environment.NewLine));
+                sw.Write(contentSB.Replace("\n", Environment.NewLine));
                 sw.Flush();
             }
         }
@@ -1630,45 +1630,45 @@ namespace UMD编辑器
             // SourceControl is the control the menu was opened on. The cast holds because only
             // richTextBoxContent uses this menu.
             this.contextMenuContent.SourceControl.Select();
-            RichTextBox r1 = (RichTextBox)this.contextMenuContent.SourceControl;
-            r1.Copy();
+            RichTextBox rtb = (RichTextBox)this.contextMenuContent.SourceControl;
+            rtb.Copy();
         }
 
         private void 粘贴ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             this.contextMenuContent.SourceControl.Select();
-            RichTextBox r1 = (RichTextBox)this.contextMenuContent.SourceControl;
-            r1.Paste();
+            RichTextBox rtb = (RichTextBox)this.contextMenuContent.SourceControl;
+            rtb.Paste();
         }
 
         private void 剪切ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             this.contextMenuContent.SourceControl.Select();
-            RichTextBox r1 = (RichTextBox)this.contextMenuContent.SourceControl;
-            r1.Cut();
+            RichTextBox rtb = (RichTextBox)this.contextMenuContent.SourceControl;
+            rtb.Cut();
         }
 
         private void 删除ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             this.contextMenuContent.SourceControl.Select();
-            RichTextBox r1 = (RichTextBox)this.contextMenuContent.SourceControl;
+            RichTextBox rtb = (RichTextBox)this.contextMenuContent.SourceControl;
             // Replacing the selection with an empty string deletes it without touching the
             // clipboard.
-            r1.SelectedText = "";
+            rtb.SelectedText = "";
         }
 
         private void 全选ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             this.contextMenuContent.SourceControl.Select();
-            RichTextBox r1 = (RichTextBox)this.contextMenuContent.SourceControl;
-            r1.SelectAll();
+            RichTextBox rtb = (RichTextBox)this.contextMenuContent.SourceControl;
+            rtb.SelectAll();
         }
 
         private void 撤销ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             this.contextMenuContent.SourceControl.Select();
-            RichTextBox r1 = (RichTextBox)this.contextMenuContent.SourceControl;
-            r1.Undo();
+            RichTextBox rtb = (RichTextBox)this.contextMenuContent.SourceControl;
+            rtb.Undo();
         }
 
         #endregion
