@@ -1760,13 +1760,13 @@ namespace UMD编辑器
                 // Within half a font height of the top edge the list scrolls up on each timer
                 // tick, e.g. a 6 px band for a 12 px font; the same band at the bottom scrolls
                 // down.
-                this.mintScrollDirection = 0;          //定义向上滚动
+                this.mintScrollDirection = SB_LINEUP;  //定义向上滚动
                 tmrLVScroll.Enabled = true;          //开启计时器控制滚动时间
             }
             //到达控件底部时向下滚动 ListView 
             else if (CP.Y >= listViewChapters.ClientSize.Height - listViewChapters.Font.Height / 2)
             {
-                this.mintScrollDirection = 1;        //定义向下滚动
+                this.mintScrollDirection = SB_LINEDOWN;  //定义向下滚动
                 tmrLVScroll.Enabled = true;          //开启计时器控制滚动时间
             }
             else
