@@ -57,11 +57,9 @@ namespace UMDEditor
             // else loop runs zero times and nothing is written.
             if (files.Length > 0 && isCombine != false)
             {
-                string fn = singleFileName;
-
                 //保存为一个单文件
                 UMDFile combineUmd = new UMDFile();
-                combineUmd.Title = fn;
+                combineUmd.Title = singleFileName;
                 combineUmd.Author = Environment.UserName;
                 StringBuilder combineTxt = new StringBuilder();
 
@@ -100,13 +98,13 @@ namespace UMDEditor
                 if (!Directory.Exists(spath))
                     Directory.CreateDirectory(spath);
                 string ext = format == ConvertFormat.TXT2UMD ? "umd" : "txt";
-                string newpath = string.Format("{0}{1}.{2}", spath, fn, ext);
+                string newpath = string.Format("{0}{1}.{2}", spath, singleFileName, ext);
                 int fileCount = 0;
                 // An existing merged file is never overwritten; the name gets a numbered suffix
                 // instead. If "Book.txt" and "Book (1).txt" exist, the output becomes
                 // "Book (2).txt".
                 while (File.Exists(newpath))
-                    newpath = string.Format("{0}{1} ({2}).{3}", spath, fn, ++fileCount, ext);
+                    newpath = string.Format("{0}{1} ({2}).{3}", spath, singleFileName, ++fileCount, ext);
 
                 if (format == ConvertFormat.TXT2UMD)
                     combineUmd.Save(newpath, true);
@@ -129,11 +127,11 @@ namespace UMDEditor
                     {
                         // An empty savePath means each output goes next to its own source file,
                         // which keeps subfolder layout when searching recursively.
-                        string file_save_path = isSaveToOrigin ? files[i].DirectoryName : savePath;
+                        string fileSavePath = isSaveToOrigin ? files[i].DirectoryName : savePath;
                         if (format == ConvertFormat.TXT2UMD)
-                            Utility.TxtToUmd(files[i].FullName, file_save_path);
+                            Utility.TxtToUmd(files[i].FullName, fileSavePath);
                         else
-                            Utility.UmdToTxt(files[i].FullName, file_save_path, encoding);
+                            Utility.UmdToTxt(files[i].FullName, fileSavePath, encoding);
 
                         if (e != null)
                             e.Result = ++success;

@@ -74,9 +74,8 @@ namespace UMD编辑器
             // With no matching files, neither branch writes anything, and e.Result stays unset.
             if (fi.Length > 0 && isCombine)
             {
-                string fileName = singleFileName;
                 UMDFile umd = new UMDFile();
-                umd.Title = fileName;
+                umd.Title = singleFileName;
                 umd.Author = Environment.UserName;
                 StringBuilder sb = new StringBuilder();
 
@@ -125,14 +124,14 @@ namespace UMD编辑器
                 }
                 //文件路径（包括文件名）
                 string ext = format == ConvertFormat.From_Txt_To_UMD ? "umd" : "txt";
-                string filePath = string.Format("{0}{1}.{2}", path, fileName, ext);
+                string filePath = string.Format("{0}{1}.{2}", path, singleFileName, ext);
                 //文件重复性检查
                 int m = 0;
                 // Keeps existing files: "name.txt", then "name (1).txt", "name (2).txt" and so on
                 // until a free name is found.
                 while (System.IO.File.Exists(filePath))
                 {
-                    filePath = string.Format("{0}{1} ({2}).{3}", path, fileName, ++m, ext);
+                    filePath = string.Format("{0}{1} ({2}).{3}", path, singleFileName, ++m, ext);
                 }
 
                 if (format == ConvertFormat.From_Txt_To_UMD)
