@@ -48,7 +48,7 @@ namespace UMDEditor
                 InitSkin();
                 // The editor stays disabled until a book is loaded or a chapter is added.
                 richTextBoxContent.Enabled = false;
-                this.Text = "无标题 - " + InitFormTitle;
+                this.Text = DEFAULT_FILE_NAME + " - " + InitFormTitle;
                 // The association check writes under HKEY_CLASSES_ROOT, so it runs only for
                 // administrators.
                 if (Utility.IsAdministrator())
@@ -2005,7 +2005,7 @@ namespace UMDEditor
             this._fileName = string.Empty;
             this._path = string.Empty;
             this._umdFile = new UMDFile();
-            this.Text = "无标题 - " + InitFormTitle;
+            this.Text = DEFAULT_FILE_NAME + " - " + InitFormTitle;
             GC.Collect();
         }
 
